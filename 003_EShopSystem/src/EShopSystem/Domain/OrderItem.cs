@@ -1,0 +1,12 @@
+namespace EShopSystem.Domain
+{
+	/// <summary>
+	/// Holds no state yet; only a parameterless constructor is defined.
+	/// </summary>
+	public class OrderItem
+	{
+		public OrderItem()
+		{
+		}
+	}
+}

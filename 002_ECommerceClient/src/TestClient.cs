@@ -158,7 +158,7 @@ cartSelectionsTracker.addItem(cart1opt2);
 
 
  ECommerceSellerSystem sellerSystem = new ECommerceSellerSystem();
-        Order order = sellerSystem.MakeOrder (cart1, hasShippingNeeed:true, hasExpediteShippingRequest:false);
+        Order order = sellerSystem.MakeOrder (cart1, is_fast:true, is_gift_wrap:false);
         // The returned order replaces the local reference, so later reads of cost and charges come
         // from what this call hands back.
         order = sellerSystem.ProcessAmountForOrder (order);
@@ -174,7 +174,7 @@ cartSelectionsTracker.addItem(cart1opt2);
 
 ECommerceSellerSystem sellerSystem2 = new ECommerceSellerSystem();
         // The second order asks for expedited handling but no shipping.
-        Order order2 = sellerSystem2.MakeOrder (cart2, hasShippingNeeed:false, hasExpediteShippingRequest:true);
+        Order order2 = sellerSystem2.MakeOrder (cart2, is_fast:false, is_gift_wrap:true);
         order2 = sellerSystem2.ProcessAmountForOrder (order2);
 
         Payment payment2 = new Payment {
@@ -188,13 +188,13 @@ ECommerceSellerSystem sellerSystem3 = new ECommerceSellerSystem();
         // Shipping details point at the approval id returned by the first order's payment, so this
         // step needs that payment to have run first.
         var shippingInfo = sellerSystem3.AddShippingInformation(
-						expediteShippingRequired:true,
-						shipExpectedByDate:true,						
-						paymentApprovedForOrder:orderPayee.PaymentApprovedOrderId,
-						shipperCompany: "Noble House Ships",
-						dateOfArrival: DateTime.Today,
-						shipperReferenceId: "A101A101",
-						shipResolved: false);
+						is_primary:true,
+						is_fast:true,						
+						prime_id:orderPayee.PaymentApprovedOrderId,
+						shipping_name: "Noble House Ships",
+						shipping_start_date: DateTime.Today,
+						tracking_number: "A101A101",
+						is_gift_wrapped: false);
 
 	// The first shipment reuses the approved-payment result from the first order and takes two
 	// serial codes; the second shipment below takes three more of the seven stored items, so two
@@ -205,13 +205,13 @@ ECommerceSellerSystem sellerSystem3 = new ECommerceSellerSystem();
 	  sellerSystem3.AddShipmentItem(orderShip1,"01A0101"); 
 
 	var shippingInfo2 = sellerSystem3.AddShippingInformation(
-						expediteShippingRequired:false,
-						shipExpectedByDate:true,						
-						paymentApprovedForOrder:orderPayee.PaymentApprovedOrderId,
-						shipperCompany: "Fast Service",
-						dateOfArrival: DateTime.Today,
-						shipperReferenceId: "A10101A",
-						shipResolved: false);
+						is_primary:false,
+						is_fast:true,						
+						prime_id:orderPayee.PaymentApprovedOrderId,
+						shipping_name: "Fast Service",
+						shipping_start_date: DateTime.Today,
+						tracking_number: "A10101A",
+						is_gift_wrapped: false);
 	// This second shipment is tied to the same approved order as the first, so one order's items
 	// are split across two shipments with different shippers.
 	var orderShip2 = sellerSystem3.CreateOrderShipment(orderPayee,shippingInfo2);

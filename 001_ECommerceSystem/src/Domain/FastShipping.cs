@@ -1,5 +1,5 @@
 using System;
-using Iesi.Collections.Generic;
+using System.Collections.Generic;
 
 namespace ECommerceSystem.Domain
 {
@@ -17,12 +17,12 @@ namespace ECommerceSystem.Domain
 
         public FastShipping()
         {
-            ShipmentsInThisShipping = new HashedSet<OrderShipment>();
+            ShipmentsInThisShipping = new HashSet<OrderShipment>();
         }
 
         public FastShipping(string docket, System.DateTime delivety_date)
         {
-            ShipmentsInThisShipping = new HashedSet<OrderShipment>();
+            ShipmentsInThisShipping = new HashSet<OrderShipment>();
             TrackingNumber = docket;
             DeliveryDate = delivety_date;
         }

@@ -30,7 +30,7 @@ namespace ECommerceSystem.Domain
         /// <summary>
         /// A set, so the same item can't be added twice.
         /// </summary>
-        private Iesi.Collections.Generic.ISet<Item> _orderItems;
+        private ISet<Item> _orderItems;
         private Customer _customer;
 
         private double _shipping_charges;
@@ -46,14 +46,14 @@ namespace ECommerceSystem.Domain
         public Order()
         {
             OrderNumber = OrderNumberHelper.GenerateOrderNumber();
-            OrderItems = new HashedSet<Item>();
+            OrderItems = new HashSet<Item>();
             NotAvailableItemDescriptions = new List<ProductDescription>();
         }
 
         public Order(bool is_fast_shipping)
         {
             OrderNumber = OrderNumberHelper.GenerateOrderNumber();
-            OrderItems = new HashedSet<Item>();
+            OrderItems = new HashSet<Item>();
             IsFastShipping = is_fast_shipping;
             NotAvailableItemDescriptions = new List<ProductDescription>();
         }
@@ -76,7 +76,7 @@ namespace ECommerceSystem.Domain
         }
 
         /// Returns all the items which are part of this order...
-        public virtual Iesi.Collections.Generic.ISet<Item> OrderItems
+        public virtual ISet<Item> OrderItems
         {
             get { return _orderItems; }
             set { _orderItems = value; }

@@ -1,4 +1,4 @@
-using Iesi.Collections.Generic;
+using System.Collections.Generic;
 
 namespace ECommerceSystem.Domain
 {
@@ -15,13 +15,13 @@ namespace ECommerceSystem.Domain
 
         public ParcelService()
         {
-            ShipmentsInThisShipping = new HashedSet<OrderShipment>();
+            ShipmentsInThisShipping = new HashSet<OrderShipment>();
         }
 
         public ParcelService(bool is_gift_wrapped)
         {
             IsGiftWrapped = is_gift_wrapped;
-            ShipmentsInThisShipping = new HashedSet<OrderShipment>();
+            ShipmentsInThisShipping = new HashSet<OrderShipment>();
         }
 
         #region Properties

@@ -27,14 +27,14 @@ namespace ECommerceSystem.Domain
 
         private Customer _customer;
 
-        private Iesi.Collections.Generic.ISet<OrderShipment> _orderShipment;
+        private ISet<OrderShipment> _orderShipment;
 
         private IList<ProductDescription> _notAvailableItemDescriptions;
 
         public PaymentApprovedOrder()
         {
             PaidOrderItems = new List<Item>();
-            ShipmentsOfThisPaidOrder = new HashedSet<OrderShipment>();
+            ShipmentsOfThisPaidOrder = new HashSet<OrderShipment>();
         }
 
         //make it payment approved order
@@ -58,7 +58,7 @@ namespace ECommerceSystem.Domain
 
             // The same list instance as the order's is shared, not copied.
             NotAvailableItemDescriptions = order.NotAvailableItemDescriptions;
-            ShipmentsOfThisPaidOrder = new HashedSet<OrderShipment>();
+            ShipmentsOfThisPaidOrder = new HashSet<OrderShipment>();
         }
 
         #region Properties
@@ -107,7 +107,7 @@ namespace ECommerceSystem.Domain
             set { _customer = value; }
         }
 
-        public virtual Iesi.Collections.Generic.ISet<OrderShipment> ShipmentsOfThisPaidOrder
+        public virtual ISet<OrderShipment> ShipmentsOfThisPaidOrder
         {
             get { return _orderShipment; }
             set { _orderShipment = value; }

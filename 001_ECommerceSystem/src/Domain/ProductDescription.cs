@@ -23,7 +23,7 @@ namespace ECommerceSystem.Domain
         /// Set semantics rely on ShoppingCartSelection equality, which is reference equality since
         /// that class does not override Equals.
         /// </summary>
-        private Iesi.Collections.Generic.ISet<ShoppingCartSelection> selectionsWithThisProduct;
+        private ISet<ShoppingCartSelection> selectionsWithThisProduct;
 
         /// <summary>
         /// Default constructor
@@ -33,7 +33,7 @@ namespace ECommerceSystem.Domain
             // Both collections start empty rather than null, so callers and the
             // ShoppingCartSelection constructor can add to them right away.
             ProductUserReviews = new List<ProductReview>();
-            CartSelectionsWithThisProduct = new Iesi.Collections.Generic.HashedSet<ShoppingCartSelection>();
+            CartSelectionsWithThisProduct = new HashSet<ShoppingCartSelection>();
         }
 
 
@@ -86,7 +86,7 @@ namespace ECommerceSystem.Domain
         /// Information on the users that currenly have this product in their shopping cart.
         /// This information can be changed to part of the shopping cart, the motivation for having here is show quantity information.
         /// </summary>
-        public virtual Iesi.Collections.Generic.ISet<ShoppingCartSelection> CartSelectionsWithThisProduct
+        public virtual ISet<ShoppingCartSelection> CartSelectionsWithThisProduct
         {
             // A set passed in replaces the current one without copying it, so the caller and this
             // product share it.

@@ -13,7 +13,7 @@ namespace ECommerceSystem.Domain
         /// selections keyed on it.
         /// </summary>
         private long shoppinCartId;
-        private Iesi.Collections.Generic.ISet<ShoppingCartSelection> cartSelections;
+        private ISet<ShoppingCartSelection> cartSelections;
         private Customer theCartOfThisCustomer;
 
         /// <summary>
@@ -23,7 +23,7 @@ namespace ECommerceSystem.Domain
         {
             // Starts empty so selections can be added; the customer link stays null for this
             // constructor.
-            CartSelections = new Iesi.Collections.Generic.HashedSet<ShoppingCartSelection>();
+            CartSelections = new HashSet<ShoppingCartSelection>();
         }
         /// <summary>
         /// Constructor of ShoppingCart. This constructor assigns the customer to the cart and the cart to the customer.
@@ -38,7 +38,7 @@ namespace ECommerceSystem.Domain
             // Replaces any cart the customer already had, which keeps the one-cart-per-customer
             // rule on the object side.
             customer.CustomerCart = this;
-            CartSelections = new Iesi.Collections.Generic.HashedSet<ShoppingCartSelection>();
+            CartSelections = new HashSet<ShoppingCartSelection>();
         }
         /// <summary>
         /// Constructor of Shopping cart that initializes the selections at the same time, 
@@ -46,7 +46,7 @@ namespace ECommerceSystem.Domain
         /// </summary>
         /// <param name="customer">Customer object for which the cart is going to be assigned</param>
         /// <param name="selections">Valid cartSelections object</param>
-        public ShoppingCart(Customer customer, Iesi.Collections.Generic.ISet<ShoppingCartSelection> selections)
+        public ShoppingCart(Customer customer, ISet<ShoppingCartSelection> selections)
         {
             // The given set is used as is and not copied, so a null set leaves the cart with no
             // collection and later Add calls throw.
@@ -67,7 +67,7 @@ namespace ECommerceSystem.Domain
         /// <summary>
         /// The property that stores current selections in the cart.
         /// </summary>
-        public virtual Iesi.Collections.Generic.ISet<ShoppingCartSelection> CartSelections
+        public virtual ISet<ShoppingCartSelection> CartSelections
         {
             get { return cartSelections; }
             set { cartSelections = value; }

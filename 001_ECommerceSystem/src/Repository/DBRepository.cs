@@ -86,7 +86,7 @@ namespace ECommerceSystem.Repository
             {
                 // COUNT(*) always returns exactly one row, so UniqueResult never sees an empty
                 // result here.
-                ret_count = sessionObj.CreateSQLQuery("SELECT COUNT(*) FROM " + className).UniqueResult<int>();
+                ret_count = Convert.ToInt32(sessionObj.CreateSQLQuery("SELECT COUNT(*) FROM " + className).UniqueResult());
             }
             return ret_count;
         }

@@ -281,9 +281,7 @@ namespace ECommerceSystem.Domain
                 if (shipping != null)
                 {
                     shipping.ShippingName = shipping_name;
-                    // The start date is always today; the shipping_start_date argument is not
-                    // used.
-                    shipping.ShippingStartDate = DateTime.Today;
+                    shipping.ShippingStartDate = shipping_start_date;
                     if (shipping is FastShipping)
                         ((FastShipping) shipping).TrackingNumber = tracking_number;
                 }
@@ -294,7 +292,7 @@ namespace ECommerceSystem.Domain
                 {
                     var fastShipping = new FastShipping();
                     fastShipping.ShippingName = shipping_name;
-                    fastShipping.ShippingStartDate = DateTime.Today;
+                    fastShipping.ShippingStartDate = shipping_start_date;
                     fastShipping.PrimaryPaidOrderId = null;
                     fastShipping.TrackingNumber = tracking_number;
                     shipping = fastShipping;
@@ -303,7 +301,7 @@ namespace ECommerceSystem.Domain
                 {
                     var parcelService = new ParcelService();
                     parcelService.ShippingName = shipping_name;
-                    parcelService.ShippingStartDate = DateTime.Today;
+                    parcelService.ShippingStartDate = shipping_start_date;
                     parcelService.PrimaryPaidOrderId = null;
                     // Gift wrap applies only to parcel service; fast shipping takes a tracking
                     // number instead.

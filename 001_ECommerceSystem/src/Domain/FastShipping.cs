@@ -27,12 +27,9 @@ namespace ECommerceSystem.Domain
             DeliveryDate = delivety_date;
         }
 
-        /// <summary>
-        /// This constructor leaves ShipmentsInThisShipping null, so OrderShipment creation on such
-        /// an instance throws.
-        /// </summary>
         public FastShipping(System.DateTime start_latest_by)
         {
+            ShipmentsInThisShipping = new HashSet<OrderShipment>();
             StartDeliveryLatestBy = start_latest_by;
         }
 

@@ -13,7 +13,7 @@ namespace ECommerceSystem.Domain
 
         /// <summary>
         /// Order shipments sent through this shipping. Each concrete subclass constructor sets
-        /// this, except FastShipping(DateTime).
+        /// this.
         /// </summary>
         private ISet<OrderShipment> _orderShipments;
 

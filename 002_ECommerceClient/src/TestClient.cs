@@ -173,7 +173,7 @@ cartSelectionsTracker.addItem(cart1opt2);
         var orderPayee = sellerSystem.MakeOrderPayment (order, payment);
 
 ECommerceSellerSystem sellerSystem2 = new ECommerceSellerSystem();
-        // The second order asks for expedited handling but no shipping.
+        // The second order goes by parcel service, gift wrapped.
         Order order2 = sellerSystem2.MakeOrder (cart2, is_fast:false, is_gift_wrap:true);
         order2 = sellerSystem2.ProcessAmountForOrder (order2);
 

@@ -1,5 +1,9 @@
+using System;
+using System.IO;
+using System.Reflection;
 using ECommerceSystem.Domain;
 using ECommerceSystem.Repository;
+using NHibernate.Cfg;
 using Xunit;
 
 namespace ECommerceSystem.Tests
@@ -26,6 +30,33 @@ namespace ECommerceSystem.Tests
             repo.removeItem(customer);
             Assert.Null(repo.getItemById(customer.CustomerId));
             Assert.Equal(before, repo.getItemCount());
+        }
+
+        [Fact]
+        public void BuildingTheHelperKeepsTheDataAndReportsWhyItFails()
+        {
+            IRepository<Customer> repo = new DBRepository<Customer>();
+            var customer = new Customer { CustomerName = "KeptCustomer" };
+            repo.addItem(customer);
+            var shared = typeof(NHibernateHelper).GetField("nHibHelper", BindingFlags.Static | BindingFlags.NonPublic);
+            var helper = shared.GetValue(null);
+            var config = Path.Combine(AppContext.BaseDirectory, "hibernate.cfg.xml");
+            try
+            {
+                // A second build, as the next start of a program makes it.
+                shared.SetValue(null, null);
+                Assert.Equal("KeptCustomer", repo.getItemById(customer.CustomerId).CustomerName);
+
+                shared.SetValue(null, null);
+                File.Move(config, config + ".moved");
+                Assert.Throws<HibernateConfigException>(() => NHibernateHelper.Create());
+            }
+            finally
+            {
+                if (File.Exists(config + ".moved"))
+                    File.Move(config + ".moved", config);
+                shared.SetValue(null, helper);
+            }
         }
     }
 }

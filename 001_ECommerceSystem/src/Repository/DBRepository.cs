@@ -101,6 +101,7 @@ namespace ECommerceSystem.Repository
     {
         private ISessionFactory sessionFactory;
         private static NHibernateHelper nHibHelper;
+        private static readonly object nHibHelperLock = new object();
 
         private NHibernateHelper()
         {
@@ -109,28 +110,31 @@ namespace ECommerceSystem.Repository
             sessionFactory = cfg.BuildSessionFactory();
 
             //Generate the DB schema
-            var schemaExport = new NHibernate.Tool.hbm2ddl.SchemaExport(cfg);
-            // Execute(false, true, false) runs the schema script against the database without
-            // printing it and without a drop-only pass, so existing tables are recreated every
-            // time the helper is first built.
-            schemaExport.Execute(false, true, false);
+            var schemaUpdate = new NHibernate.Tool.hbm2ddl.SchemaUpdate(cfg);
+            // Execute(false, true) creates what the mapping needs and the database lacks, without
+            // printing the script; tables already there keep their rows.
+            schemaUpdate.Execute(false, true);
         }
 
         /// <summary>
-        /// On any exception while building, the helper stays null and Create returns null, so the
-        /// next call tries again and callers then fail on the Session access.
+        /// On any exception while building, the helper stays null and the exception reaches the
+        /// caller, so the next call tries again.
         /// </summary>
         public static NHibernateHelper Create()
         {
-            if (nHibHelper == null)
+            lock (nHibHelperLock)
             {
-                try
+                if (nHibHelper == null)
                 {
-                    nHibHelper = new NHibernateHelper();
-                }
-                catch (Exception)
-                {
-                    nHibHelper = null;
+                    try
+                    {
+                        nHibHelper = new NHibernateHelper();
+                    }
+                    catch (Exception)
+                    {
+                        nHibHelper = null;
+                        throw;
+                    }
                 }
             }
             return nHibHelper;

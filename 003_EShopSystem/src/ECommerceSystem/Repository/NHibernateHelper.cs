@@ -11,30 +11,35 @@ namespace ECommerceSystem.Repository
 	{
 		private ISessionFactory sessionFactory;
 		private static NHibernateHelper nHibHelper;
+		private static readonly object nHibHelperLock = new object();
 		
 		private NHibernateHelper()
 		{
 			Configuration configuration = new Configuration();
 			configuration.Configure();
 			sessionFactory = configuration.BuildSessionFactory();
-			SchemaExport schemaExport = new SchemaExport(configuration);
-			// Creates the schema in the database without echoing the script, on first construction
-			// only.
-			schemaExport.Execute(false, true, false);
+			SchemaUpdate schemaUpdate = new SchemaUpdate(configuration);
+			// Creates what the schema lacks in the database without echoing the script, on first
+			// construction only; stored rows stay.
+			schemaUpdate.Execute(false, true);
 			
 		}
 
 		
 		public static NHibernateHelper Create()
 		{
-			// Builds the shared instance on first use; if construction throws, null is returned
-			// and a later call tries again.
-			if (nHibHelper == null)
+			// Builds the shared instance on first use; if construction throws, the exception
+			// reaches the caller and a later call tries again.
+			lock (nHibHelperLock)
 			{
-				try { nHibHelper = new NHibernateHelper(); }
-				catch (Exception)
+				if (nHibHelper == null)
 				{
-					nHibHelper = null;
+					try { nHibHelper = new NHibernateHelper(); }
+					catch (Exception)
+					{
+						nHibHelper = null;
+						throw;
+					}
 				}
 			}
 			return nHibHelper;

@@ -89,6 +89,13 @@ namespace ECommerceSystem.Tests
             Assert.Same(cart.CartOfCustomer, order.OrderedByCustomer);
             Assert.True(order.IsFastShipping);
             Assert.True(order.IsGiftWrapped);
+
+            // A failed lookup (here for an unsaved product) reaches the caller and frees the items reserved so far.
+            var failing = new ShoppingCart(new Customer());
+            seller.AddSelectionToCustomerCart(Product("order-reserved", 10, "MO-3"), failing, 1);
+            seller.AddSelectionToCustomerCart(new ProductDescription(), failing, 1);
+            Assert.Throws<NHibernate.TransientObjectException>(() => seller.MakeOrder(failing, false, false));
+            Assert.False(ItemByCode("MO-3").IsShopCarted);
         }
 
         [Fact]
@@ -199,6 +206,12 @@ namespace ECommerceSystem.Tests
             Assert.Equal(items, Db.Count<Item>());
             Assert.Equal(shipment_items, Db.Count<ShipmentItem>());
             Assert.Single(shipment.ShipmentItems);
+
+            // An item in no paid order is shipped all the same.
+            Store(new Item { InventorySerialCode = "SH-unpaid", ItemDescription = paid.PaidOrderItems.First().ItemDescription });
+            seller.AddShipmentItem(shipment, "SH-unpaid");
+            Assert.Null(ItemByCode("SH-unpaid"));
+            Assert.Contains("SH-unpaid", shipment.ShipmentItems.Select(s => s.InventorySerialCode));
         }
     }
 }

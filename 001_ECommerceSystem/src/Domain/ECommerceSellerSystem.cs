@@ -69,11 +69,12 @@ namespace ECommerceSystem.Domain
                     }
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
+                // The order is not handed back, so the items it already reserved are freed here.
+                DestructShoppingCartBindingForItemsInOrder(order);
+                throw;
             }
-            // If an exception is swallowed, the order returns only partly filled and the items
-            // already flagged stay carted.
             return order;
         }
 
@@ -94,8 +95,9 @@ namespace ECommerceSystem.Domain
                     itemRepository.updateItem(i);
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
+                throw;
             }
         }
 
@@ -215,8 +217,9 @@ namespace ECommerceSystem.Domain
                 if (!(list == null || list.Count <= 0))
                     item = list[0];
             }
-            catch (Exception e)
+            catch (Exception)
             {
+                throw;
             }
             return item;
         }
@@ -361,7 +364,7 @@ namespace ECommerceSystem.Domain
                     using (ITransaction transaction = session.BeginTransaction())
                     {
                         //removing the paid order item entity...
-                        item_of_order.PaidOrder.PaidOrderItems.Remove(item_of_order);
+                        item_of_order.PaidOrder?.PaidOrderItems.Remove(item_of_order);
                         // The item row is deleted; only its serial code survives, in the
                         // ShipmentItem.
                         session.Delete(item_of_order);

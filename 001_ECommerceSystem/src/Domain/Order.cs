@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using Iesi.Collections.Generic;
 
 namespace ECommerceSystem.Domain
@@ -13,11 +14,10 @@ namespace ECommerceSystem.Domain
 
         public static string GenerateOrderNumber()
         {
-            // Not thread safe, and the counter restarts at 1 with each process, so numbers can
-            // repeat across runs.
-            orderNo++;
+            // The counter restarts at 1 with each process, so numbers can repeat across runs.
+            int no = Interlocked.Increment(ref orderNo);
             // The date format depends on the current culture, so separators other than "/" remain.
-            return DateTime.Now.ToShortDateString().Replace("/", "") + orderNo;
+            return DateTime.Now.ToShortDateString().Replace("/", "") + no;
         }
     }
 

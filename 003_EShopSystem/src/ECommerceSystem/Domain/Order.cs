@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 
 namespace ECommerceSystem.Domain
 {
@@ -11,9 +12,9 @@ namespace ECommerceSystem.Domain
 		static int orderNo = 0;
 		public static String GenerateOrderNumber()
 		{
-			orderNo++;
+			int no = Interlocked.Increment(ref orderNo);
 			// Appends the counter to the current local time text, so the third call ends in "3".
-			return DateTime.Now.ToString() + orderNo.ToString();
+			return DateTime.Now.ToString() + no.ToString();
 		}
 	}
 	
@@ -24,6 +25,7 @@ namespace ECommerceSystem.Domain
 
 		public Order()
 		{
+			OrderNumber = OrderNumberHelper.GenerateOrderNumber();
 		}
 
 		public virtual long OrderId {
@@ -34,7 +36,7 @@ namespace ECommerceSystem.Domain
 		public virtual String OrderNumber 
 		{
 			get { return orderNumber; }
-			set { this.orderNumber = OrderNumberHelper.GenerateOrderNumber(); }
+			set { this.orderNumber = value; }
 		}
 	}
 }

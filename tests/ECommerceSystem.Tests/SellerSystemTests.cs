@@ -90,7 +90,8 @@ namespace ECommerceSystem.Tests
             Assert.True(order.IsFastShipping);
             Assert.True(order.IsGiftWrapped);
 
-            // A failed lookup (here for an unsaved product) reaches the caller and frees the items reserved so far.
+            // A failed lookup (here for an unsaved product) reaches the caller and frees the
+            // items reserved so far.
             var failing = new ShoppingCart(new Customer());
             seller.AddSelectionToCustomerCart(Product("order-reserved", 10, "MO-3"), failing, 1);
             seller.AddSelectionToCustomerCart(new ProductDescription(), failing, 1);

@@ -86,18 +86,11 @@ namespace ECommerceSystem.Domain
         {
             //****IMPORTANT step after making an order*** 
 
-            try
+            IRepository<Item> itemRepository = new DBRepository<Item>();
+            foreach (Item i in order.OrderItems)
             {
-                IRepository<Item> itemRepository = new DBRepository<Item>();
-                foreach (Item i in order.OrderItems)
-                {
-                    i.IsShopCarted = false;
-                    itemRepository.updateItem(i);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
+                i.IsShopCarted = false;
+                itemRepository.updateItem(i);
             }
         }
 
@@ -199,28 +192,21 @@ namespace ECommerceSystem.Domain
         public Item NewItemMatchingProductDescription(ProductDescription product_description)
         {
             Item item = null;
-            try
-            {
-                NHibernateHelper _sessionManager = NHibernateHelper.Create();
-                // Finds items of this description that are neither ordered nor in a cart. The
-                // first match is taken.
-                string hql = "from Item item1 where item1.ItemDescription = :description" +
-                             " and item1.IsOrdered = :ordered_truth_value and item1.IsShopCarted = :karted_truth_value";
-                var list = _sessionManager.Session.CreateQuery(hql)
-                    .SetParameter<ProductDescription>("description", product_description)
-                    .SetParameter<bool>("ordered_truth_value", false)
-                    .SetParameter<bool>("karted_truth_value", false)
-                    .List<Item>();
+            NHibernateHelper _sessionManager = NHibernateHelper.Create();
+            // Finds items of this description that are neither ordered nor in a cart. The
+            // first match is taken.
+            string hql = "from Item item1 where item1.ItemDescription = :description" +
+                         " and item1.IsOrdered = :ordered_truth_value and item1.IsShopCarted = :karted_truth_value";
+            var list = _sessionManager.Session.CreateQuery(hql)
+                .SetParameter<ProductDescription>("description", product_description)
+                .SetParameter<bool>("ordered_truth_value", false)
+                .SetParameter<bool>("karted_truth_value", false)
+                .List<Item>();
 
-                // A null or empty result leaves the item null, which the caller records as not
-                // available.
-                if (!(list == null || list.Count <= 0))
-                    item = list[0];
-            }
-            catch (Exception)
-            {
-                throw;
-            }
+            // A null or empty result leaves the item null, which the caller records as not
+            // available.
+            if (!(list == null || list.Count <= 0))
+                item = list[0];
             return item;
         }
 
@@ -231,18 +217,12 @@ namespace ECommerceSystem.Domain
         {
             try
             {
-                try
+                foreach (Item i in order.OrderItems)
                 {
-                    foreach (Item i in order.OrderItems)
-                    {
-                        i.IsOrdered = true;
-                    }
-                }
-                catch (Exception ie)
-                {
+                    i.IsOrdered = true;
                 }
             }
-            finally
+            catch (Exception)
             {
             }
         }

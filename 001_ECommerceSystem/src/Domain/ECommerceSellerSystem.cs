@@ -246,10 +246,8 @@ namespace ECommerceSystem.Domain
 
             IRepository<Shipping> ship_repo = new DBRepository<Shipping>();
 
-            ISession session = null;
-            NHibernateHelper _sessionManager;
-            _sessionManager = NHibernateHelper.Create();
-            session = _sessionManager.Session;
+            NHibernateHelper _sessionManager = NHibernateHelper.Create();
+            ISession session = _sessionManager.Session;
 
             if (is_primary)
             {

@@ -244,8 +244,6 @@ namespace ECommerceSystem.Domain
             // secondary shipping with no primary id.
             Shipping shipping = null;
 
-            IRepository<Shipping> ship_repo = new DBRepository<Shipping>();
-
             NHibernateHelper _sessionManager = NHibernateHelper.Create();
             ISession session = _sessionManager.Session;
 
@@ -334,10 +332,6 @@ namespace ECommerceSystem.Domain
                     //and create a shipment item entity in the entry of the order shipment
                     //each order shipment can consist of multiple shipment items i.e the order shipment represents
                     // a single shipment which happens to be the consequence of a single order
-
-                    IRepository<Item> item_repo = new DBRepository<Item>();
-                    IRepository<OrderShipment> orderShipment_repo = new DBRepository<OrderShipment>();
-
 
                     using (ITransaction transaction = session.BeginTransaction())
                     {

@@ -27,8 +27,7 @@ namespace ECommerceSystem.Domain
             int quantity)
         {
             // Only builds the selection; nothing here adds it to the cart or persists it.
-            var selection = new ShoppingCartSelection(product_description, cart, quantity);
-            return selection;
+            return new ShoppingCartSelection(product_description, cart, quantity);
         }
 
         /// <summary>

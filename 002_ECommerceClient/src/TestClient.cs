@@ -149,11 +149,9 @@ var cart1opt1 = sellerSystem1.AddSelectionToCustomerCart (p1, cart1,5);
 
 cartSelectionsTracker.addItem(cart1opt1);
 
-// This selection adds the second product to the second cart, not the first, even though the
-// variable name suggests otherwise.
-var cart1opt2 = sellerSystem1.AddSelectionToCustomerCart (p2, cart2,1);
+var cart2opt1 = sellerSystem1.AddSelectionToCustomerCart (p2, cart2,1);
 
-cartSelectionsTracker.addItem(cart1opt2);
+cartSelectionsTracker.addItem(cart2opt1);
 
 
 

@@ -168,7 +168,7 @@ cartSelectionsTracker.addItem(cart2opt1);
                     PaymentAmount = order.OrderCost + order.ShippingCharges
                 };
 
-        var orderPayee = sellerSystem.MakeOrderPayment (order, payment);
+        var paidOrder = sellerSystem.MakeOrderPayment (order, payment);
 
 ECommerceSellerSystem sellerSystem2 = new ECommerceSellerSystem();
         // The second order goes by parcel service, gift wrapped.
@@ -179,7 +179,7 @@ ECommerceSellerSystem sellerSystem2 = new ECommerceSellerSystem();
                     PaymentAmount = order2.OrderCost + order2.ShippingCharges
                 };
 
-        var orderPayee2 = sellerSystem2.MakeOrderPayment (order2, payment2);
+        var paidOrder2 = sellerSystem2.MakeOrderPayment (order2, payment2);
 
 
 ECommerceSellerSystem sellerSystem3 = new ECommerceSellerSystem();
@@ -188,7 +188,7 @@ ECommerceSellerSystem sellerSystem3 = new ECommerceSellerSystem();
         var shippingInfo = sellerSystem3.AddShippingInformation(
 						is_primary:true,
 						is_fast:true,						
-						prime_id:orderPayee.PaymentApprovedOrderId,
+						prime_id:paidOrder.PaymentApprovedOrderId,
 						shipping_name: "Noble House Ships",
 						shipping_start_date: DateTime.Today,
 						tracking_number: "A101A101",
@@ -197,7 +197,7 @@ ECommerceSellerSystem sellerSystem3 = new ECommerceSellerSystem();
 	// The first shipment reuses the approved-payment result from the first order and takes two
 	// serial codes; the second shipment below takes three more of the seven stored items, so two
 	// items stay unshipped.
-	var orderShip1 = sellerSystem3.CreateOrderShipment(orderPayee,shippingInfo);
+	var orderShip1 = sellerSystem3.CreateOrderShipment(paidOrder,shippingInfo);
 	  // Serial codes here must match codes stored in the item array above.
 	  sellerSystem3.AddShipmentItem(orderShip1,"00A0110"); 
 	  sellerSystem3.AddShipmentItem(orderShip1,"01A0101"); 
@@ -205,14 +205,14 @@ ECommerceSellerSystem sellerSystem3 = new ECommerceSellerSystem();
 	var shippingInfo2 = sellerSystem3.AddShippingInformation(
 						is_primary:false,
 						is_fast:true,						
-						prime_id:orderPayee.PaymentApprovedOrderId,
+						prime_id:paidOrder.PaymentApprovedOrderId,
 						shipping_name: "Fast Service",
 						shipping_start_date: DateTime.Today,
 						tracking_number: "A10101A",
 						is_gift_wrapped: false);
 	// This second shipment is tied to the same approved order as the first, so one order's items
 	// are split across two shipments with different shippers.
-	var orderShip2 = sellerSystem3.CreateOrderShipment(orderPayee,shippingInfo2);
+	var orderShip2 = sellerSystem3.CreateOrderShipment(paidOrder,shippingInfo2);
 	  sellerSystem3.AddShipmentItem(orderShip2,"02A10101"); 
 	  sellerSystem3.AddShipmentItem(orderShip2,"03A01010"); 
 	  sellerSystem3.AddShipmentItem(orderShip2,"04A101010");

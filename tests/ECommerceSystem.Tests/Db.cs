@@ -10,7 +10,7 @@ using Xunit;
 
 namespace ECommerceSystem.Tests
 {
-    /// Reads what the jobs stored, through the project's own session factory.
+    /// Reads what the tests stored, through the project's own session factory.
     static class Db
     {
         /// The database keeps its rows from run to run; each test run starts on an empty schema.

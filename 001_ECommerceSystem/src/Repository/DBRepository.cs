@@ -126,15 +126,7 @@ namespace ECommerceSystem.Repository
             {
                 if (nHibHelper == null)
                 {
-                    try
-                    {
-                        nHibHelper = new NHibernateHelper();
-                    }
-                    catch (Exception)
-                    {
-                        nHibHelper = null;
-                        throw;
-                    }
+                    nHibHelper = new NHibernateHelper();
                 }
             }
             return nHibHelper;
